@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace pos
+{
+	public delegate void MyDelegate(string text);
+}
