@@ -16,6 +16,7 @@ using System.Security.Cryptography;
 using NPOI;
 using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
+using Decimal = System.Decimal;
 
 
 namespace pos.Cube.Dao
@@ -76,13 +77,13 @@ namespace pos.Cube.Dao
 
                             if ("Decimal".Equals(dt.Columns[j].DataType.Name))
                             {
-                                cell.SetCellType(CellType.NUMERIC);
+                                cell.SetCellType(CellType.Numeric);
                                 value = double.Parse(dt.Rows[l][j].ToString()==""?"0.00":dt.Rows[l][j].ToString());
                                 cell.SetCellValue(value);
                             }
                             else if ("Int32".Equals(dt.Columns[j].DataType.Name))
                             {
-                                cell.SetCellType(CellType.NUMERIC);
+                                cell.SetCellType(CellType.Numeric);
                                 value = double.Parse(dt.Rows[l][j].ToString()==""?"0":dt.Rows[l][j].ToString());
                                 cell.SetCellValue(value);
                             }
@@ -177,13 +178,13 @@ namespace pos.Cube.Dao
 
                           if ("Decimal".Equals(dt.Columns[j].DataType.Name))
                           {
-                              cell.SetCellType(CellType.NUMERIC);
+                              cell.SetCellType(CellType.Numeric);
                               value = double.Parse(dt.Rows[l][j].ToString() == "" ? "0.00" : dt.Rows[l][j].ToString());
                               cell.SetCellValue(value);
                           }
                           else if ("Int32".Equals(dt.Columns[j].DataType.Name))
                           {
-                              cell.SetCellType(CellType.NUMERIC);
+                              cell.SetCellType(CellType.Numeric);
                               value = double.Parse(dt.Rows[l][j].ToString() == "" ? "0" : dt.Rows[l][j].ToString());
                               cell.SetCellValue(value);
                           }
@@ -317,13 +318,13 @@ namespace pos.Cube.Dao
 
                               if ("Decimal".Equals(dt.Columns[j].DataType.Name))
                               {
-                                  cell.SetCellType(CellType.NUMERIC);
+                                  cell.SetCellType(CellType.Numeric);
                                   value = double.Parse(dt.Rows[l][j].ToString() == "" ? "0.00" : dt.Rows[l][j].ToString());
                                   cell.SetCellValue(value);
                               }
                               else if ("Int32".Equals(dt.Columns[j].DataType.Name))
                               {
-                                  cell.SetCellType(CellType.NUMERIC);
+                                  cell.SetCellType(CellType.Numeric);
                                   value = double.Parse(dt.Rows[l][j].ToString() == "" ? "0" : dt.Rows[l][j].ToString());
                                   cell.SetCellValue(value);
                               }
@@ -498,13 +499,13 @@ namespace pos.Cube.Dao
 
                             if ("Decimal".Equals(dt.Columns[j].DataType.Name))
                             {
-                                cell.SetCellType(CellType.NUMERIC);
+                                cell.SetCellType(CellType.Numeric);
                                 value = double.Parse(dt.Rows[l][j].ToString() == "" ? "0.00" : dt.Rows[l][j].ToString());
                                 cell.SetCellValue(value);
                             }
                             else if ("Int32".Equals(dt.Columns[j].DataType.Name))
                             {
-                                cell.SetCellType(CellType.NUMERIC);
+                                cell.SetCellType(CellType.Numeric);
                                 value = double.Parse(dt.Rows[l][j].ToString() == "" ? "0" : dt.Rows[l][j].ToString());
                                 cell.SetCellValue(value);
                             }
