@@ -284,7 +284,7 @@ namespace pos.Cube.XiaoShou
 
         private void btn_Bb_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(AppServices.dic["ReportPath"].ToString() + "\\" + curReportName + ".xlsx");
+            System.Diagnostics.Process.Start(AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx");
         }
 
         private void W_XiaoShou_Main_Load(object sender, EventArgs e)
