@@ -128,15 +128,12 @@ namespace pos
                                 currencyManager1.SuspendBinding();
                                 dataGridView1.Rows[0].Selected = true;
                                 dataGridView1.SelectedRows[0].Visible = true;
+                                rowIndex = 0;
+                                // sel_text records the query whose results the grid shows, so the
+                                // next Enter on the same text confirms a row rather than querying again.
+                                sel_text = textBox1.Text;
                             }
                             textBox1.Focus();
-                            // This if covers only the next line. With an empty grid, rowIndex
-                            // keeps its earlier value.
-                            if (dataGridView1.Rows.Count>0)
-                            rowIndex = 0;
-                            // sel_text is recorded whether or not the query succeeded, so the next
-                            // Enter on the same text confirms a row rather than querying again.
-                            sel_text = textBox1.Text;
                         }
                         else
                         {

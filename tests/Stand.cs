@@ -27,6 +27,12 @@ static class Stand
         started = true;
     }
 
+    /// <summary>A key pressed in a control, as the control's KeyDown receives it.</summary>
+    public static void Key(Control c, Keys key)
+    {
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(key) });
+    }
+
     public static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();
@@ -55,7 +61,8 @@ static class Stand
                 }
                 else if (f.Visible && seen.Add(f) && answer != null)
                 {
-                    answer(f);
+                    // later, from the dialog's own message loop, so that this tick is over
+                    f.BeginInvoke(answer, f);
                 }
             }
         };
