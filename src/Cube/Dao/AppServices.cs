@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.SqlClient ;
 using System.IO;
 using NPOI.XSSF.UserModel;
+using NPOI.HSSF.UserModel;
 using System.Windows.Forms;
 using System.Management;
 using System.Net;
@@ -207,7 +208,7 @@ namespace pos.Cube.Dao
                           try
                           {
                               //1、基本数据载入
-                              Image pic = Image.FromStream(WebRequest.Create(dt.Rows[l]["图片"].ToString()).GetResponse().GetResponseStream());
+                              Image pic = Image.FromStream(new MemoryStream(new WebClient().DownloadData(dt.Rows[l]["图片"].ToString())));
                               byte[] bytes = ImageToBytes(pic);
                               int width = pic.Width;
                               int height = pic.Height;
@@ -390,7 +391,7 @@ namespace pos.Cube.Dao
             if (fileName.IndexOf(".xlsx") > 0)
                 workbook = new XSSFWorkbook(fs);
             else if (fileName.IndexOf(".xls") > 0)
-                workbook = new XSSFWorkbook(fs);
+                workbook = new HSSFWorkbook(fs);
 
 
             ISheet sheet = workbook.GetSheetAt(0);//选择第一个sheet
@@ -517,7 +518,7 @@ namespace pos.Cube.Dao
 
                         }
                     }
-                    using (fs = File.OpenWrite(dic["ReportPath"].ToString()+"/" + reportName + ".xlsx"))
+                    using (fs = File.Create(dic["ReportPath"].ToString()+"/" + reportName + ".xlsx"))
                     {
                         workbook.Write(fs);
                         result = true;
