@@ -1,33 +1,18 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
-using System.IO;
-using System.Windows.Forms;
-using pos.Cube.Dao;
 
 namespace pos.Cube.AnalysisReport
 {
-    public partial class W_20_Main : Form
+    public class W_20_Main : W_Report_Base
     {
-        string curDataName = "店铺品类库存销售占比分析表";
-
-        public W_20_Main()
+        public W_20_Main() : base("店铺品类库存销售占比分析表", "分析报表")
         {
-            InitializeComponent();
-            progressBar1.Visible = false;
         }
 
-        private void btn_Xz_Click(object sender, EventArgs e)
+        //每个店铺每个品类：区间末库存、区间内销售，及其占该店合计的百分比
+        protected override DataTable Query(DateTime rq1, DateTime rq2)
         {
-            //文件路径
-            string UrlPath = AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx";
-            if (File.Exists(UrlPath))
-            {
-                File.Delete(UrlPath);
-            }
-
-            //每个店铺每个品类：区间末库存、区间内销售，及其占该店合计的百分比
-            string Sql = @"SELECT  t.bmbh 部门编号,
+            return Fill(@"SELECT  t.bmbh 部门编号,
                         b.bmmc 部门名称,
                         t.hplb 类别编号,
                         l.lbmc 类别名称,
@@ -55,31 +40,7 @@ namespace pos.Cube.AnalysisReport
                         ) t
                         JOIN da_bmda b ON b.bmbh = t.bmbh AND b.bmlx = 'B'
                         LEFT JOIN da_sp_lbda l ON l.lbbh = t.hplb
-                ORDER BY t.bmbh, t.hplb";
-
-            progressBar1.Visible = true;
-            progressBar1.Value = 20;
-            SqlCommand cmd = AppServices.GetCommand(Sql);
-            cmd.Parameters.AddWithValue("@rq1", dateTimePicker1.Value.Date);
-            cmd.Parameters.AddWithValue("@rq2", dateTimePicker2.Value.Date);
-            cmd.Parameters.AddWithValue("@ym2", dateTimePicker2.Value.Year * 100 + dateTimePicker2.Value.Month);
-            DataTable dt = new DataTable(curDataName);
-            new SqlDataAdapter(cmd).Fill(dt);
-            cmd.Connection.Close();
-            progressBar1.Value = 60;
-            AppServices.DataTableToExcel(dt, curDataName);
-            progressBar1.Visible = false;
-            MessageBox.Show(curDataName + "下载成功！~");
-        }
-
-        private void btn_Bb_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx");
-        }
-
-        private void btn_Exit_Click(object sender, EventArgs e)
-        {
-            this.Close();
+                ORDER BY t.bmbh, t.hplb", "@rq1", rq1, "@rq2", rq2, "@ym2", rq2.Year * 100 + rq2.Month);
         }
     }
 }

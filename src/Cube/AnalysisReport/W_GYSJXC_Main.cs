@@ -1,33 +1,18 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
-using System.IO;
-using System.Windows.Forms;
-using pos.Cube.Dao;
 
 namespace pos.Cube.AnalysisReport
 {
-    public partial class W_GYSJXC_Main : Form
+    public class W_GYSJXC_Main : W_Report_Base
     {
-        string curDataName = "供应商进销存报表";
-
-        public W_GYSJXC_Main()
+        public W_GYSJXC_Main() : base("供应商进销存报表", "分析报表")
         {
-            InitializeComponent();
-            progressBar1.Visible = false;
         }
 
-        private void btn_Xz_Click(object sender, EventArgs e)
+        //每个供应商：区间内到仓数量，区间内销售，区间末库存（库存账按月）
+        protected override DataTable Query(DateTime rq1, DateTime rq2)
         {
-            //文件路径
-            string UrlPath = AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx";
-            if (File.Exists(UrlPath))
-            {
-                File.Delete(UrlPath);
-            }
-
-            //每个供应商：区间内到仓数量，区间内销售，区间末库存（库存账按月）
-            string Sql = @"SELECT  g.gysbh 供应商编号,
+            return Fill(@"SELECT  g.gysbh 供应商编号,
                         g.gysmc 供应商名称,
                         ISNULL(r.rksl, 0) 入库数量,
                         ISNULL(x.xssl, 0) 销售数量,
@@ -54,32 +39,7 @@ namespace pos.Cube.AnalysisReport
                                     WHERE   CAST(c.year AS INT) * 100 + CAST(c.month AS INT) <= @ym2
                                     GROUP BY d.gysbh
                                   ) k ON k.gysbh = g.gysbh
-                ORDER BY g.gysbh";
-
-            progressBar1.Visible = true;
-            progressBar1.Value = 20;
-            SqlCommand cmd = AppServices.GetCommand(Sql);
-            cmd.Parameters.AddWithValue("@rq1", dateTimePicker1.Value.Date);
-            cmd.Parameters.AddWithValue("@rq2", dateTimePicker2.Value.Date);
-            cmd.Parameters.AddWithValue("@ym1", dateTimePicker1.Value.Year * 100 + dateTimePicker1.Value.Month);
-            cmd.Parameters.AddWithValue("@ym2", dateTimePicker2.Value.Year * 100 + dateTimePicker2.Value.Month);
-            DataTable dt = new DataTable(curDataName);
-            new SqlDataAdapter(cmd).Fill(dt);
-            cmd.Connection.Close();
-            progressBar1.Value = 60;
-            AppServices.DataTableToExcel(dt, curDataName);
-            progressBar1.Visible = false;
-            MessageBox.Show(curDataName + "下载成功！~");
-        }
-
-        private void btn_Bb_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx");
-        }
-
-        private void btn_Exit_Click(object sender, EventArgs e)
-        {
-            this.Close();
+                ORDER BY g.gysbh", "@rq1", rq1, "@rq2", rq2, "@ym1", rq1.Year * 100 + rq1.Month, "@ym2", rq2.Year * 100 + rq2.Month);
         }
     }
 }

@@ -1,33 +1,18 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
-using System.IO;
-using System.Windows.Forms;
-using pos.Cube.Dao;
 
 namespace pos.Cube.Dangan
 {
-    public partial class W_Spda_Main : Form
+    public class W_Spda_Main : W_Report_Base
     {
-        string curDataName = "商品档案";
-
-        public W_Spda_Main()
+        public W_Spda_Main() : base("商品档案", "商品信息")
         {
-            InitializeComponent();
-            progressBar1.Visible = false;
         }
 
-        private void btn_Xz_Click(object sender, EventArgs e)
+        //按上市日期取商品
+        protected override DataTable Query(DateTime rq1, DateTime rq2)
         {
-            //文件路径
-            string UrlPath = AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx";
-            if (File.Exists(UrlPath))
-            {
-                File.Delete(UrlPath);
-            }
-
-            //按上市日期取商品
-            string Sql = @"SELECT  d.spkh 商品款号,
+            return Fill(@"SELECT  d.spkh 商品款号,
                         d.ksmc 款式名称,
                         d.hplb 类别编号,
                         h.lbmc 类别名称,
@@ -49,30 +34,7 @@ namespace pos.Cube.Dangan
                 FROM    da_sp_spda d
                         LEFT JOIN da_sp_lbda h ON d.hplb = h.lbbh
                 WHERE   d.ssrq BETWEEN @rq1 AND @rq2
-                ORDER BY d.ssrq, d.spkh";
-
-            progressBar1.Visible = true;
-            progressBar1.Value = 20;
-            SqlCommand cmd = AppServices.GetCommand(Sql);
-            cmd.Parameters.AddWithValue("@rq1", dateTimePicker1.Value.Date);
-            cmd.Parameters.AddWithValue("@rq2", dateTimePicker2.Value.Date);
-            DataTable dt = new DataTable(curDataName);
-            new SqlDataAdapter(cmd).Fill(dt);
-            cmd.Connection.Close();
-            progressBar1.Value = 60;
-            AppServices.DataTableToExcel(dt, curDataName);
-            progressBar1.Visible = false;
-            MessageBox.Show(curDataName + "下载成功！~");
-        }
-
-        private void btn_Bb_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx");
-        }
-
-        private void btn_Exit_Click(object sender, EventArgs e)
-        {
-            this.Close();
+                ORDER BY d.ssrq, d.spkh", "@rq1", rq1, "@rq2", rq2);
         }
     }
 }

@@ -1,33 +1,18 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
-using System.IO;
-using System.Windows.Forms;
-using pos.Cube.Dao;
 
 namespace pos.Cube.PiFa
 {
-    public partial class W_PiFa_Main : Form
+    public class W_PiFa_Main : W_Report_Base
     {
-        string curDataName = "批发数据";
-
-        public W_PiFa_Main()
+        public W_PiFa_Main() : base("批发数据", "批发业务")
         {
-            InitializeComponent();
-            progressBar1.Visible = false;
         }
 
-        private void btn_Xz_Click(object sender, EventArgs e)
+        //区间内的批发单明细
+        protected override DataTable Query(DateTime rq1, DateTime rq2)
         {
-            //文件路径
-            string UrlPath = AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx";
-            if (File.Exists(UrlPath))
-            {
-                File.Delete(UrlPath);
-            }
-
-            //区间内的批发单明细
-            string Sql = @"SELECT  CONVERT(VARCHAR(10), z.rq, 23) AS 日期 ,
+            return Fill(@"SELECT  CONVERT(VARCHAR(10), z.rq, 23) AS 日期 ,
                         z.djh 单据号,
                         z.bmbh 部门编号,
                         b.bmmc 部门名称,
@@ -48,30 +33,7 @@ namespace pos.Cube.PiFa
                         LEFT JOIN da_sp_spda d ON d.spkh = m.spkh
                         LEFT JOIN da_sp_ysda y ON y.ysbh = m.ysbh
                 WHERE   CONVERT(DATE, z.rq) BETWEEN @rq1 AND @rq2
-                ORDER BY z.rq, z.djh, m.spkh, m.ysbh, m.cm";
-
-            progressBar1.Visible = true;
-            progressBar1.Value = 20;
-            SqlCommand cmd = AppServices.GetCommand(Sql);
-            cmd.Parameters.AddWithValue("@rq1", dateTimePicker1.Value.Date);
-            cmd.Parameters.AddWithValue("@rq2", dateTimePicker2.Value.Date);
-            DataTable dt = new DataTable(curDataName);
-            new SqlDataAdapter(cmd).Fill(dt);
-            cmd.Connection.Close();
-            progressBar1.Value = 60;
-            AppServices.DataTableToExcel(dt, curDataName);
-            progressBar1.Visible = false;
-            MessageBox.Show(curDataName + "下载成功！~");
-        }
-
-        private void btn_Bb_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx");
-        }
-
-        private void btn_Exit_Click(object sender, EventArgs e)
-        {
-            this.Close();
+                ORDER BY z.rq, z.djh, m.spkh, m.ysbh, m.cm", "@rq1", rq1, "@rq2", rq2);
         }
     }
 }

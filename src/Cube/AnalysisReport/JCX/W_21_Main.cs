@@ -1,29 +1,24 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.IO;
-using System.Windows.Forms;
 using pos.Cube.Dao;
 
 namespace pos.Cube.AnalysisReport.JCX
 {
-    public partial class W_21_Main : Form
+    public class W_21_Main : W_Report_Base
     {
-        string curDataName = "商品进销存分析";
-
-        public W_21_Main()
+        public W_21_Main() : base("商品进销存分析", "分析报表")
         {
-            InitializeComponent();
-            progressBar1.Visible = false;
         }
 
         /// <summary>
         /// 按部门、款号颜色号生成进销存明细：I_CUBE_JXC_BMJC_MX_CG(累计入库)、_CG_TIME(区间入库)、_KC(区间末库存)、
-        /// _XS(累计销售)、_XS_TIME(区间销售)，再汇总到 I_CUBE_JXC_BMJC_MX，都记在本次的时间戳 sjc 下
+        /// _XS(累计销售)、_XS_TIME(区间销售)，再汇总到 I_CUBE_JXC_BMJC_MX，都记在本次的时间戳 sjc 下，返回 sjc
         /// </summary>
-        public static void BuildMx(string sjc, DateTime rq1, DateTime rq2)
+        public static string BuildMx(DateTime rq1, DateTime rq2)
         {
-            string Sql = @"INSERT INTO I_CUBE_JXC_BMJC_MX_CG ( sjc, 部门号, 款号, 颜色号, 颜色名, 入库数量, 款号颜色号 )
+            string sjc = DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            SqlCommand cmd = Command(@"INSERT INTO I_CUBE_JXC_BMJC_MX_CG ( sjc, 部门号, 款号, 颜色号, 颜色名, 入库数量, 款号颜色号 )
                 SELECT  @sjc, c.bmbh, c.spkh, c.ysbh, y.ysmc, CAST(SUM(c.bqrk) AS INT), CONCAT(c.spkh, c.ysbh)
                 FROM    yw_kcz c LEFT JOIN da_sp_ysda y ON y.ysbh = c.ysbh
                 WHERE   CAST(c.year AS INT) * 100 + CAST(c.month AS INT) <= @ym2
@@ -76,35 +71,16 @@ namespace pos.Cube.AnalysisReport.JCX
                           UNION
                           SELECT 部门号, 款号, 颜色号, 颜色名, 款号颜色号 FROM I_CUBE_JXC_BMJC_MX_XS WHERE sjc = @sjc
                         ) k
-                        LEFT JOIN da_bmda b ON b.bmbh = k.部门号;";
-
-            SqlCommand cmd = AppServices.GetCommand(Sql);
-            cmd.Parameters.AddWithValue("@sjc", sjc);
-            cmd.Parameters.AddWithValue("@rq1", rq1.Date);
-            cmd.Parameters.AddWithValue("@rq2", rq2.Date);
-            cmd.Parameters.AddWithValue("@ym1", rq1.Year * 100 + rq1.Month);
-            cmd.Parameters.AddWithValue("@ym2", rq2.Year * 100 + rq2.Month);
+                        LEFT JOIN da_bmda b ON b.bmbh = k.部门号;", "@sjc", sjc, "@rq1", rq1, "@rq2", rq2, "@ym1", rq1.Year * 100 + rq1.Month, "@ym2", rq2.Year * 100 + rq2.Month);
             cmd.ExecuteNonQuery();
             cmd.Connection.Close();
+            return sjc;
         }
 
-        private void btn_Xz_Click(object sender, EventArgs e)
+        //按款号颜色号汇总：实际到货、区间到货按仓库入库计，售罄率 = 累计销售 / 实际到货
+        protected override DataTable Query(DateTime rq1, DateTime rq2)
         {
-            //文件路径
-            string UrlPath = AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx";
-            if (File.Exists(UrlPath))
-            {
-                File.Delete(UrlPath);
-            }
-
-            progressBar1.Visible = true;
-            progressBar1.Value = 20;
-            string sjc = DateTime.Now.ToString("yyyyMMddHHmmssfff");
-            BuildMx(sjc, dateTimePicker1.Value, dateTimePicker2.Value);
-            progressBar1.Value = 40;
-
-            //按款号颜色号汇总：实际到货、区间到货按仓库入库计，售罄率 = 累计销售 / 实际到货
-            string Sql = @"INSERT INTO I_CUBE_JXC_BMJC_HZ ( sjc, 款号, 款名, 颜色号, 颜色名, 类别号, 类别名, 品牌号, 品牌名, 单价, 季节, 波段, 备注,
+            return Fill(@"INSERT INTO I_CUBE_JXC_BMJC_HZ ( sjc, 款号, 款名, 颜色号, 颜色名, 类别号, 类别名, 品牌号, 品牌名, 单价, 季节, 波段, 备注,
                                                  实际到货, 上市日期, 上市天数, 到货量, 可流转天数, 店铺库存, 分仓库存, 合计库存,
                                                  累计销售数量, 时间段内销售数量, 数量排行, 售罄率, 售罄率排行 )
                 SELECT  @sjc, t.款号, d.ksmc, t.颜色号, t.颜色名, d.hplb, l.lbmc, d.jypp,
@@ -134,29 +110,8 @@ namespace pos.Cube.AnalysisReport.JCX
                         到货量, 可流转天数, 店铺库存, 分仓库存, 合计库存, 累计销售数量, 时间段内销售数量, 数量排行, 售罄率, 售罄率排行
                 FROM    I_CUBE_JXC_BMJC_HZ
                 WHERE   sjc = @sjc
-                ORDER BY 数量排行, 款号, 颜色号";
-
-            SqlCommand cmd = AppServices.GetCommand(Sql);
-            cmd.Parameters.AddWithValue("@sjc", sjc);
-            cmd.Parameters.AddWithValue("@rq2", dateTimePicker2.Value.Date);
-            cmd.Parameters.AddWithValue("@days", AppServices.DateDiff(dateTimePicker1.Value.ToShortDateString(), dateTimePicker2.Value.ToShortDateString()) + 1);
-            DataTable dt = new DataTable(curDataName);
-            new SqlDataAdapter(cmd).Fill(dt);
-            cmd.Connection.Close();
-            progressBar1.Value = 60;
-            AppServices.DataTableToExcel(dt, curDataName);
-            progressBar1.Visible = false;
-            MessageBox.Show(curDataName + "下载成功！~");
-        }
-
-        private void btn_Bb_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(AppServices.dic["ReportPath"].ToString() + "\\" + curDataName + ".xlsx");
-        }
-
-        private void btn_Exit_Click(object sender, EventArgs e)
-        {
-            this.Close();
+                ORDER BY 数量排行, 款号, 颜色号", "@sjc", BuildMx(rq1, rq2), "@rq2", rq2,
+                "@days", AppServices.DateDiff(rq1.ToShortDateString(), rq2.ToShortDateString()) + 1);
         }
     }
 }

@@ -1,6 +1,6 @@
-namespace pos.Cube.Dangan
+namespace pos.Cube
 {
-    partial class W_Spda_Main
+    partial class W_Report_Base
     {
         /// <summary>
         /// Required designer variable.
@@ -43,11 +43,10 @@ namespace pos.Cube.Dangan
             // 
             this.label3.AutoSize = true;
             this.label3.Font = new System.Drawing.Font("微软雅黑", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label3.Location = new System.Drawing.Point(165, 28);
+            this.label3.Location = new System.Drawing.Point(192, 28);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(124, 28);
+            this.label3.Size = new System.Drawing.Size(96, 28);
             this.label3.TabIndex = 13;
-            this.label3.Text = "商品档案";
             // 
             // btn_Exit
             // 
@@ -118,7 +117,7 @@ namespace pos.Cube.Dangan
             this.progressBar1.Size = new System.Drawing.Size(455, 10);
             this.progressBar1.TabIndex = 19;
             // 
-            // W_Spda_Main
+            // W_Report_Base
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -132,9 +131,8 @@ namespace pos.Cube.Dangan
             this.Controls.Add(this.dateTimePicker1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
-            this.Name = "W_Spda_Main";
+            this.Name = "W_Report_Base";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "商品信息";
             this.ResumeLayout(false);
             this.PerformLayout();
 
