@@ -23,9 +23,7 @@ namespace stubs
         {
             if (engine != null) return engine;
             string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
-            string file = Path.Combine(Path.GetTempPath(), "pos-stub-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".db");
-            File.Delete(file);
-            var db = new SqlEngine(file);
+            var db = new SqlEngine(":memory:");
             db.Execute(File.ReadAllText(Path.Combine(data, "pos.sql")), null);
             new TdsServer(db, 1433).Start();
             new HttpStub(db, Path.Combine(data, "org.json")).Start(8110, 80);

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server's query engine: turns the T-SQL that the program sends into SQLite
-// (Mono.Data.Sqlite over the system's libsqlite3) and runs it on one database file that lives
-// as long as the stand-in does.
+// (Mono.Data.Sqlite over the system's libsqlite3) and runs it on one in-memory database that
+// lives as long as the stand-in does.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,7 +27,7 @@ namespace stubs
 
         public SqlEngine(string file)
         {
-            conn = new SqliteConnection("Data Source=" + file + ";Version=3;DateTimeFormat=ISO8601");
+            conn = new SqliteConnection("Data Source=" + file + ";Version=3");
             conn.Open();
         }
 

@@ -313,12 +313,11 @@ namespace stubs
                     break;
                 case Kind.Date:
                 case Kind.DateTime:
-                    DateTime t;
+                    DateTime t = v is DateTime ? (DateTime)v : default(DateTime);
                     if (isNull || !(v is DateTime) && !DateTime.TryParse(v.ToString(), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out t))
                     {
                         w.Write((byte)0); break;
                     }
-                    t = v is DateTime ? (DateTime)v : DateTime.Parse(v.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                     if (k == Kind.Date)
                     {
                         int days = (int)(t.Date - DateTime.MinValue).TotalDays;
@@ -366,22 +365,20 @@ namespace stubs
             Done(w, 0xFE, 0, 0xE0, 0);
         }
 
+        /// <summary>One RPC parameter: TYPE_INFO, then the value, for the types SqlClient sends for
+        /// int, decimal, DateTime and string values and for long statements.</summary>
         static object ReadParam(BinaryReader r)
         {
             byte type = r.ReadByte();
             switch (type)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
+                case 0x26: case 0x6F:
                     {
                         r.ReadByte();
                         int len = r.ReadByte();
                         if (len == 0) return DBNull.Value;
                         byte[] b = r.ReadBytes(len);
                         if (type == 0x26) return len == 1 ? b[0] : len == 2 ? BitConverter.ToInt16(b, 0) : len == 4 ? BitConverter.ToInt32(b, 0) : BitConverter.ToInt64(b, 0);
-                        if (type == 0x68) return b[0] != 0;
-                        if (type == 0x6D) return len == 4 ? BitConverter.ToSingle(b, 0) : BitConverter.ToDouble(b, 0);
-                        if (type == 0x6E) return len == 4 ? BitConverter.ToInt32(b, 0) / 10000m : (((long)BitConverter.ToInt32(b, 0) << 32) | BitConverter.ToUInt32(b, 4)) / 10000m;
-                        if (type == 0x24) return new Guid(b).ToString();
                         DateTime d = new DateTime(1900, 1, 1).AddDays(len == 4 ? BitConverter.ToUInt16(b, 0) : BitConverter.ToInt32(b, 0));
                         d = d.AddMilliseconds(len == 4 ? BitConverter.ToUInt16(b, 2) * 60000.0 : Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
                         return SqlEngine.FormatDate(d);
@@ -395,44 +392,12 @@ namespace stubs
                         bool pos = r.ReadByte() == 1;
                         byte[] b = new byte[16];
                         Array.Copy(r.ReadBytes(len - 1), b, len - 1);
-                        decimal d = new decimal(BitConverter.ToInt32(b, 0), BitConverter.ToInt32(b, 4), BitConverter.ToInt32(b, 8), !pos, (byte)scale);
-                        return d;
+                        return new decimal(BitConverter.ToInt32(b, 0), BitConverter.ToInt32(b, 4), BitConverter.ToInt32(b, 8), !pos, (byte)scale);
                     }
-                case 0x28:
-                    {
-                        int len = r.ReadByte();
-                        if (len == 0) return DBNull.Value;
-                        byte[] b = r.ReadBytes(3);
-                        return SqlEngine.FormatDate(DateTime.MinValue.AddDays(b[0] | b[1] << 8 | b[2] << 16));
-                    }
-                case 0x2A:
-                    {
-                        int scale = r.ReadByte();
-                        int len = r.ReadByte();
-                        if (len == 0) return DBNull.Value;
-                        byte[] b = r.ReadBytes(len);
-                        long ticks = 0;
-                        for (int i = len - 4; i >= 0; i--) ticks = ticks << 8 | b[i];
-                        for (int i = scale; i < 7; i++) ticks *= 10;
-                        int days = b[len - 3] | b[len - 2] << 8 | b[len - 1] << 16;
-                        return SqlEngine.FormatDate(DateTime.MinValue.AddDays(days).AddTicks(ticks));
-                    }
-                case 0x30: return r.ReadByte();
-                case 0x32: return r.ReadByte() != 0;
-                case 0x34: return r.ReadInt16();
-                case 0x38: return r.ReadInt32();
-                case 0x7F: return r.ReadInt64();
-                case 0x3E: return r.ReadDouble();
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+                case 0xE7: case 0xA7:
                     {
                         ushort max = r.ReadUInt16();
-                        Encoding enc = Encoding.Unicode;
-                        if (type != 0xA5 && type != 0xAD)
-                        {
-                            byte[] coll = r.ReadBytes(5);
-                            if (type == 0xA7 || type == 0xAF)
-                                enc = Encoding.GetEncoding((coll[0] | coll[1] << 8) == 0x0804 ? 936 : 1252);
-                        }
+                        Encoding enc = Text(type, r.ReadBytes(5));
                         byte[] data;
                         if (max == 0xFFFF)
                         {
@@ -448,22 +413,25 @@ namespace stubs
                             if (len == 0xFFFF) return DBNull.Value;
                             data = r.ReadBytes(len);
                         }
-                        if (type == 0xA5 || type == 0xAD) return data;
                         return enc.GetString(data);
                     }
-                case 0x63: case 0x23: case 0x22:
+                case 0x63: case 0x23:
                     {
                         r.ReadInt32();
-                        byte[] coll = type == 0x22 ? null : r.ReadBytes(5);
+                        Encoding enc = Text(type, r.ReadBytes(5));
                         int len = r.ReadInt32();
-                        if (len == -1) return DBNull.Value;
-                        byte[] data = r.ReadBytes(len);
-                        if (type == 0x22) return data;
-                        return (type == 0x63 ? Encoding.Unicode : Encoding.GetEncoding((coll[0] | coll[1] << 8) == 0x0804 ? 936 : 1252)).GetString(data);
+                        return len == -1 ? (object)DBNull.Value : enc.GetString(r.ReadBytes(len));
                     }
                 default:
                     throw new NotSupportedException("TDS type 0x" + type.ToString("X2"));
             }
+        }
+
+        /// <summary>UTF-16 for N types, else the code page of the collation (936 for Chinese_PRC).</summary>
+        static Encoding Text(byte type, byte[] collation)
+        {
+            if (type == 0xE7 || type == 0x63) return Encoding.Unicode;
+            return Encoding.GetEncoding((collation[0] | collation[1] << 8) == 0x0804 ? 936 : 1252);
         }
     }
 }
