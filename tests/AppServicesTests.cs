@@ -13,6 +13,8 @@ using Xunit;
 /// <summary>AppServices' public calls and the typed table adapter, on input made for them.</summary>
 public class AppServicesTests
 {
+    static readonly string Host = new pos.tools().ReadValue("server", "host_url", "system.ini");
+
     static string PathOf(string name)
     {
         return Path.Combine((string)AppServices.dic["ReportPath"], name);
@@ -126,10 +128,10 @@ public class AppServicesTests
         Stand.Up();
         var dt = Table("图");
         dt.Columns.Add("图片", typeof(string));
-        dt.Rows.Add("TX001", 1, 99m, "http://127.0.0.1:8110/img/TX001.jpg");
+        dt.Rows.Add("TX001", 1, 99m, Host + "/img/TX001.jpg");
         dt.Rows.Add("TX002", 2, 129m, "");
-        dt.Rows.Add("NZ001", 3, 299m, "http://127.0.0.1:8110/img/NZ001.jpeg");
-        dt.Rows.Add("NZ002", 4, 319m, "http://127.0.0.1:8110/img/NZ002.jpg");
+        dt.Rows.Add("NZ001", 3, 299m, Host + "/img/NZ001.jpeg");
+        dt.Rows.Add("NZ002", 4, 319m, Host + "/img/NZ002.jpg");
         Assert.True(AppServices.DataTableToExcelAndImage(dt, "图片", 4));
         var wb = Open("图片.xlsx");
         var anchors = ((XSSFDrawing)wb.GetSheetAt(0).CreateDrawingPatriarch()).GetShapes().Cast<XSSFPicture>()

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>esc_print's slips, printed through PrintCode into the spooler stand-in's folder.</summary>
 public class PrintTests
 {
-    const string Ser = "http://127.0.0.1:8110";
+    static readonly string Ser = new tools().ReadValue("server", "host_url", "system.ini");
     static readonly string Folder = Path.Combine(Path.GetTempPath(), "pos-printer-tests");
 
     /// <summary>Prints into a fresh printer file and returns its bytes.</summary>
