@@ -10,7 +10,7 @@ using Mono.Data.Sqlite;
 
 namespace stubs
 {
-    /// <summary>One statement's outcome: a result set (Columns not null) or a row count.</summary>
+    /// <summary>One statement's outcome: a result set (Names not null) or a row count.</summary>
     public class SqlResult
     {
         public List<string> Names;
