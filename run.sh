@@ -19,7 +19,7 @@ fi
 grep -q "org-api.example" /etc/hosts ||
   echo "127.0.0.1 org-api.example aliyun_id_photo_bucket.oss.aliyuncs.com" | $sudo tee -a /etc/hosts >/dev/null
 
-export MONO_IOMAP=all
+export MONO_IOMAP=all   # backslash paths; drive C: is the folder "C:" where the program runs
 export WINSPOOL_DIR=${WINSPOOL_DIR:-/tmp/pos-printer}
 mkdir -p "$WINSPOOL_DIR"
 
@@ -39,12 +39,12 @@ case "$1" in
   start)
     dotnet build src/pos.csproj && dotnet build stubs/stubs.csproj
     stands
-    cd src/bin/Debug/net48 && mono pos.exe
+    cd src/bin/Debug/net48 && mkdir -p C: && mono pos.exe
     ;;
   example)
     dotnet build examples/counter/counter.csproj && dotnet build stubs/stubs.csproj
     stands
-    cd examples/counter/bin/Debug/net48 && LD_LIBRARY_PATH="$top/stubs/bin/Debug/net48" mono counter.exe
+    cd examples/counter/bin/Debug/net48 && mkdir -p C: && LD_LIBRARY_PATH="$top/stubs/bin/Debug/net48" mono counter.exe
     echo "printed into $WINSPOOL_DIR:"; ls -l "$WINSPOOL_DIR"
     ;;
   *)

@@ -142,10 +142,17 @@ public class AppServicesTests
     }
 
     [Fact]
-    public void GetExcelImg_fetches_its_picture()
+    public void GetExcelImg_saves_its_picture_to_drive_C()
     {
         Stand.Up();
+        File.Delete("C:\\imgdemo1.xlsx");
         Assert.Equal("Y", AppServices.GetExcelImg());
+        using (var fs = File.OpenRead("C:\\imgdemo1.xlsx"))
+        {
+            var wb = new XSSFWorkbook(fs);
+            Assert.Equal("图形", wb.GetSheetAt(0).SheetName);
+            Assert.Single(wb.GetAllPictures());
+        }
     }
 
     [Fact]

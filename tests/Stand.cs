@@ -23,6 +23,8 @@ static class Stand
     {
         stubs.Program.Start();
         if (started) return;
+        // drive C: of the program's paths: under MONO_IOMAP "C:\\x" is the folder "C:" here
+        Directory.CreateDirectory("C:");
         new pos.Cube.W_Cube_Main().Dispose();
         started = true;
     }
