@@ -160,11 +160,16 @@ namespace stubs
                     string stmt = s.Substring(start, i - start).Trim();
                     start = i + 1;
                     if (stmt.Length == 0) continue;
-                    stmt = Regex.Replace(stmt, "\u0001(\\d+)\u0002", m => strings[int.Parse(m.Groups[1].Value)]);
-                    list.Add(stmt);
+                    list.Add(Restore(stmt, strings));
                 }
             }
             return list;
+        }
+
+        /// <summary>String literals, set aside by Translate, back in their places.</summary>
+        static string Restore(string s, List<string> strings)
+        {
+            return Regex.Replace(s, "\u0001(\\d+)\u0002", m => strings[int.Parse(m.Groups[1].Value)]);
         }
 
         /// <summary>
@@ -196,7 +201,7 @@ namespace stubs
                     rep = "CAST(julianday(date(" + args[2] + ")) - julianday(date(" + args[1] + ")) AS INTEGER)";
                 else if (name == "CONCAT") rep = "(" + string.Join(" || ", args.ConvertAll(a => "IFNULL(" + a + ", '')")) + ")";
                 else if (name == "F_GET_NAME_BY_BH")
-                    rep = "(SELECT mc FROM \"" + Regex.Replace(args[1], "\u0001(\\d+)\u0002", t => strings[int.Parse(t.Groups[1].Value)].Trim('\'')) + "\" WHERE bh = " + args[0] + ")";
+                    rep = "(SELECT mc FROM \"" + Restore(args[1], strings).Trim('\'') + "\" WHERE bh = " + args[0] + ")";
                 else if (name == "F_GET_DA_YGDA_NAME") rep = "(SELECT ygmc FROM da_ygda WHERE ygbh = " + args[0] + ")";
                 else rep = "(SELECT xm FROM da_hy_hyda WHERE hyh = " + args[0] + ")";
                 s = s.Substring(0, m.Index) + rep + s.Substring(close + 1);

@@ -184,6 +184,7 @@ namespace stubs
 
         void Batch(BinaryWriter w, string sql, Dictionary<string, object> pars, bool inProc)
         {
+            byte done = inProc ? (byte)0xFF : (byte)0xFD;
             List<SqlResult> results;
             try
             {
@@ -192,7 +193,7 @@ namespace stubs
             catch (Exception e)
             {
                 Error(w, e.Message);
-                Done(w, inProc ? (byte)0xFF : (byte)0xFD, 0x02, 0, 0);
+                Done(w, done, 0x02, 0, 0);
                 return;
             }
             for (int i = 0; i < results.Count; i++)
@@ -200,9 +201,9 @@ namespace stubs
                 SqlResult r = results[i];
                 if (r.IsQuery) ResultSet(w, r);
                 ushort more = (ushort)(i < results.Count - 1 ? 0x01 : 0);
-                Done(w, inProc ? (byte)0xFF : (byte)0xFD, (ushort)(more | 0x10), (ushort)(r.IsQuery ? 0xC1 : 0xC3), r.IsQuery ? r.Rows.Count : r.RowCount);
+                Done(w, done, (ushort)(more | 0x10), (ushort)(r.IsQuery ? 0xC1 : 0xC3), r.IsQuery ? r.Rows.Count : r.RowCount);
             }
-            if (results.Count == 0) Done(w, inProc ? (byte)0xFF : (byte)0xFD, 0, 0, 0);
+            if (results.Count == 0) Done(w, done, 0, 0, 0);
         }
 
         static void Error(BinaryWriter w, string msg)
