@@ -8,7 +8,7 @@ top=$PWD
 sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
 
 need=""
-for p in mono-devel xvfb xauth libgdiplus fonts-wqy-zenhei gcc; do
+for p in mono-devel xvfb xauth libgdiplus fonts-wqy-zenhei gcc openssl locales; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
@@ -18,6 +18,22 @@ fi
 # the hosts that the program names, on this machine where the stand-ins answer
 grep -q "org-api.example" /etc/hosts ||
   echo "127.0.0.1 org-api.example aliyun_id_photo_bucket.oss.aliyuncs.com" | $sudo tee -a /etc/hosts >/dev/null
+
+# the organisation service answers on https: the stand-in's certificate for org-api.example, made once,
+# where Mono's HttpListener looks for port 8110's, and trusted by Mono for this user
+certs=~/.config/.mono/httplistener
+if [ ! -f "$certs/8110.cer" ]; then
+  mkdir -p "$certs"
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=org-api.example" \
+    -addext "subjectAltName=DNS:org-api.example" -keyout "$certs/8110.key" -out "$certs/8110.pem" 2>/dev/null
+  openssl rsa -in "$certs/8110.key" -outform PVK -pvk-none -out "$certs/8110.pvk" 2>/dev/null
+  openssl x509 -in "$certs/8110.pem" -outform DER -out "$certs/8110.cer"
+  cert-sync --quiet --user "$certs/8110.pem"
+fi
+
+# esc_print cuts a name by the bytes of the ANSI code page, 936 (GBK) on a Chinese Windows; under Mono that is the locale's
+locale -a | grep -qix zh_CN.gbk || $sudo localedef -i zh_CN -f GBK zh_CN.GBK
+export LC_ALL=zh_CN.GBK DOTNET_CLI_UI_LANGUAGE=en
 
 export MONO_IOMAP=all   # backslash paths; drive C: is the folder "C:" where the program runs
 export WINSPOOL_DIR=${WINSPOOL_DIR:-/tmp/pos-printer}

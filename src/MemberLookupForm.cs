@@ -149,12 +149,12 @@ namespace pos
                                         // g_hy is written before any password check, so it can
                                         // hold this member even when the form does not close with
                                         // OK.
-                                        PublicValue.g_hy = "{\"hykh\":\"" + dataGridView1.Rows[0].Cells["kh"].Value.ToString() + "\",\"hyh\":\"" + dataGridView1.Rows[0].Cells["hyh"].Value.ToString() + "\",\"ye\":\"" + dataGridView1.Rows[0].Cells["dqye"].Value.ToString() + "\",\"hymc\":\"" + dataGridView1.Rows[0].Cells["xm"].Value.ToString() + "\",\"hyzk\":\"" + dataGridView1.Rows[0].Cells["hyzk"].Value.ToString() + "\",\"zkfs\":\"" + dataGridView1.Rows[0].Cells["zkfs"].Value.ToString() + "\",\"zszkl\":\"" + dataGridView1.Rows[0].Cells["zszkl"].Value.ToString() + "\",\"dqjf\":\"" + dataGridView1.Rows[0].Cells["dqjf"].Value.ToString() + "\",\"xj\":\"" + dataGridView1.Rows[0].Cells["xj"].Value.ToString() + "\"}";
+                                        PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[0].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[0].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[0].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[0].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[0].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[0].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[0].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[0].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[0].Cells["xj"].Value.ToString() }.ToString(Formatting.None);
                                         DialogResult = DialogResult.OK;
                                     }
                                     else
                                     {
-                                        PublicValue.g_hy = "{\"hykh\":\"" + dataGridView1.Rows[0].Cells["kh"].Value.ToString() + "\",\"hyh\":\"" + dataGridView1.Rows[0].Cells["hyh"].Value.ToString() + "\",\"ye\":\"" + dataGridView1.Rows[0].Cells["dqye"].Value.ToString() + "\",\"hymc\":\"" + dataGridView1.Rows[0].Cells["xm"].Value.ToString() + "\",\"hyzk\":\"" + dataGridView1.Rows[0].Cells["hyzk"].Value.ToString() + "\",\"zkfs\":\"" + dataGridView1.Rows[0].Cells["zkfs"].Value.ToString() + "\",\"zszkl\":\"" + dataGridView1.Rows[0].Cells["zszkl"].Value.ToString() + "\",\"dqjf\":\"" + dataGridView1.Rows[0].Cells["dqjf"].Value.ToString() + "\",\"xj\":\"" + dataGridView1.Rows[0].Cells["xj"].Value.ToString() + "\"}";
+                                        PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[0].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[0].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[0].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[0].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[0].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[0].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[0].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[0].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[0].Cells["xj"].Value.ToString() }.ToString(Formatting.None);
 
                                         PublicValue.gg_hyh = dataGridView1.Rows[0].Cells["hyh"].Value.ToString();
                                         // With an empty member number no password dialog is shown
@@ -167,6 +167,7 @@ namespace pos
                                             {
                                                 DialogResult = DialogResult.OK;
                                             }
+                                            p1.Dispose();
                                         }
                                     }
                                 }
@@ -179,11 +180,11 @@ namespace pos
                                 textBox1.Text = dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString();
                                 if (dataGridView1.Rows[rowIndex].Cells["klx"].Value.ToString() == "1")
                                 {
-                                    PublicValue.g_hy = "{\"hykh\":\"" + dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString() + "\",\"hyh\":\"" + dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString() + "\",\"ye\":\"" + dataGridView1.Rows[rowIndex].Cells["dqye"].Value.ToString() + "\",\"hymc\":\"" + dataGridView1.Rows[rowIndex].Cells["xm"].Value.ToString() + "\",\"hyzk\":\""+ dataGridView1.Rows[rowIndex].Cells["hyzk"].Value.ToString() + "\",\"zkfs\":\""+ dataGridView1.Rows[rowIndex].Cells["zkfs"].Value.ToString() + "\", \"zszkl\":\""+ dataGridView1.Rows[rowIndex].Cells["zszkl"].Value.ToString() + "\",\"dqjf\":\"" + dataGridView1.Rows[rowIndex].Cells["dqjf"].Value.ToString() + "\",\"xj\":\"" + dataGridView1.Rows[rowIndex].Cells["xj"].Value.ToString() + "\"}";  DialogResult = DialogResult.OK;
+                                    PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[rowIndex].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[rowIndex].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[rowIndex].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[rowIndex].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[rowIndex].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[rowIndex].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[rowIndex].Cells["xj"].Value.ToString() }.ToString(Formatting.None);  DialogResult = DialogResult.OK;
                                 }
                                 else
                                 {
-                                    PublicValue.g_hy = "{\"hykh\":\"" + dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString() + "\",\"hyh\":\"" + dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString() + "\",\"ye\":\"" + dataGridView1.Rows[rowIndex].Cells["dqye"].Value.ToString() + "\",\"hymc\":\"" + dataGridView1.Rows[rowIndex].Cells["xm"].Value.ToString() + "\",\"hyzk\":\"" + dataGridView1.Rows[rowIndex].Cells["hyzk"].Value.ToString() + "\",\"zkfs\":\"" + dataGridView1.Rows[rowIndex].Cells["zkfs"].Value.ToString() + "\",\"zszkl\":\"" + dataGridView1.Rows[rowIndex].Cells["zszkl"].Value.ToString() + "\",\"dqjf\":\"" + dataGridView1.Rows[rowIndex].Cells["dqjf"].Value.ToString() + "\",\"xj\":\"" + dataGridView1.Rows[rowIndex].Cells["xj"].Value.ToString() + "\"}";
+                                    PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[rowIndex].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[rowIndex].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[rowIndex].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[rowIndex].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[rowIndex].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[rowIndex].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[rowIndex].Cells["xj"].Value.ToString() }.ToString(Formatting.None);
 
                                     PublicValue.gg_hyh = dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString();
                                     if (PublicValue.gg_hyh != "")
@@ -194,6 +195,7 @@ namespace pos
                                         {
                                             DialogResult = DialogResult.OK;
                                         }
+                                        p1.Dispose();
                                     }
                                 }
                             }

@@ -573,7 +573,7 @@ namespace pos
                         for (int k = 0; k < sdkc.Count; k++)
                         {
                             temp = "";
-                            if (chk("") > 0)
+                            if (chk("spmc") > 0)
                             {
                                 if (size == "58")
                                 {
@@ -1066,7 +1066,7 @@ namespace pos
 
                         temp = (sdkx[j])["spkh"] + "/" + (sdkx[j])["spkm"].ToString()+jldw;
 
-                            if (chk("") > 0)
+                            if (chk("spmc") > 0)
                         {
                             if (size == "58")
                             {
@@ -1321,6 +1321,7 @@ namespace pos
                                 str.Add(gb.Esc_PrintString(printname, ss.ReadValue("col", "c" + col.ToString(), "print_set.ini") + "\r\n"));
                             }
                         }
+                    }
 
                     string rtime;
                 rtime= System.DateTime.Now.ToString();
@@ -1333,7 +1334,6 @@ namespace pos
 
 
                 str.Add(gb.Esc_PrintString(printname, "\r\n"));
-            }
 
             str.Add(gb.Esc_End(printname));
                 str.Add(gb.Esc_Rset(printname));
@@ -1555,7 +1555,7 @@ namespace pos
 
 
                         temp = (sdkx[j])["spkh"].ToString() + "/" + (sdkx[j])["ysmc"].ToString() + "/" + (sdkx[j])["spkm"].ToString() + jldw;
-                        if (chk("") > 0)
+                        if (chk("spmc") > 0)
                         {
                             if (size == "58")
                             {
@@ -1818,7 +1818,7 @@ namespace pos
                                 str.Add(gb.Esc_PrintString(printname, ss.ReadValue("col", "c" + col.ToString(), "print_set.ini") + "\r\n"));
                             }
                         }
-
+                    }
 
                     string rtime;
                     rtime= System.DateTime.Now.ToString();
@@ -1830,7 +1830,6 @@ namespace pos
                     }
 
                     str.Add(gb.Esc_PrintString(printname, "\r\n"));
-                }
                     str.Add(gb.Esc_End(printname));
                     str.Add(gb.Esc_Rset(printname));
                     for (int k = 0; k < 4; k++)
@@ -2047,7 +2046,7 @@ namespace pos
 
 
                         temp = (sdkx[j])["spkh"] + "/" + (sdkx[j])["spkm"].ToString() + jldw;
-                        if (chk("") > 0)
+                        if (chk("spmc") > 0)
                         {
                             if (size == "58")
                             {
@@ -2310,7 +2309,7 @@ namespace pos
                                 str.Add(gb.Esc_PrintString(printname, ss.ReadValue("col", "c" + col.ToString(), "print_set.ini") + "\r\n"));
                             }
                         }
-
+                    }
 
 
                         string rtime;
@@ -2323,7 +2322,6 @@ namespace pos
                         }
 
                         str.Add(gb.Esc_PrintString(printname, "\r\n"));
-                    }
                     str.Add(gb.Esc_End(printname));
                     str.Add(gb.Esc_Rset(printname));
                     for (int k = 0; k < 4; k++)

@@ -29,14 +29,15 @@ namespace stubs
             orgs = JObject.Parse(File.ReadAllText(orgFile));
         }
 
-        public void Start(params int[] ports)
+        /// <summary>Listens on each prefix; an https prefix takes its certificate from ~/.config/.mono/httplistener.</summary>
+        public void Start(params string[] prefixes)
         {
-            foreach (int port in ports)
+            foreach (string prefix in prefixes)
             {
                 var l = new HttpListener();
-                l.Prefixes.Add("http://*:" + port + "/");
+                l.Prefixes.Add(prefix);
                 try { l.Start(); }
-                catch (Exception e) { Console.Error.WriteLine("HTTP stand-in: port " + port + ": " + e.Message); continue; }
+                catch (Exception e) { Console.Error.WriteLine("HTTP stand-in: " + prefix + ": " + e.Message); continue; }
                 new Thread(() =>
                 {
                     while (true)

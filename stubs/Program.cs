@@ -1,5 +1,5 @@
 // The stand-in program: starts the SQL Server stand-in (TDS on 127.0.0.1:1433 over SQLite) and the
-// HTTP stand-ins (organisation service and POS service on port 8110, sample pictures on port 80),
+// HTTP stand-ins (organisation service on https port 8110, POS service on port 8111, sample pictures on port 80),
 // all on this machine. Run it with mono; the tests start it in their own process.
 using System;
 using System.IO;
@@ -14,7 +14,7 @@ namespace stubs
         public static void Main(string[] args)
         {
             Start();
-            Console.WriteLine("stand-ins running: TDS 127.0.0.1:1433, HTTP :8110 and :80");
+            Console.WriteLine("stand-ins running: TDS 127.0.0.1:1433, HTTPS :8110, HTTP :8111 and :80");
             Thread.Sleep(Timeout.Infinite);
         }
 
@@ -26,7 +26,7 @@ namespace stubs
             var db = new SqlEngine(":memory:");
             db.Execute(File.ReadAllText(Path.Combine(data, "pos.sql")), null);
             new TdsServer(db, 1433).Start();
-            new HttpStub(db, Path.Combine(data, "org.json")).Start(8110, 80);
+            new HttpStub(db, Path.Combine(data, "org.json")).Start("https://*:8110/", "http://*:8111/", "http://*:80/");
             return engine = db;
         }
     }

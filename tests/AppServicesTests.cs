@@ -80,6 +80,31 @@ public class AppServicesTests
     }
 
     [Fact]
+    public void A_workbook_written_over_a_larger_one_keeps_none_of_its_bytes()
+    {
+        Stand.Up();
+        var big = Table("t", Enumerable.Range(0, 300).Select(i => new object[] { "OLD" + i, i, 1m }).ToArray());
+        big.Columns.Add("图片", typeof(string));
+        var small = Table("t", new object[] { "NEW", 1, 1m });
+        small.Columns.Add("图片", typeof(string));
+        var writers = new Func<DataTable, bool>[]
+        {
+            dt => AppServices.DataTableToExcel(dt, "覆盖"),
+            dt => AppServices.DataTableToExcelAndImage(dt, "覆盖", 5),
+            dt => AppServices.DataTableToExcelBath(new CreateExcelBatch { li = new List<CreateExcel> { new CreateExcel(dt, "t") } }, "覆盖"),
+        };
+        foreach (var write in writers)
+        {
+            Assert.True(write(big));
+            Assert.True(write(small));
+            // read as Excel reads it, from the zip's central directory at the file's end
+            using (var zip = new System.IO.Compression.ZipArchive(File.OpenRead(PathOf("覆盖.xlsx"))))
+            using (var sheet = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()))
+                Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(sheet.ReadToEnd(), "<row ").Count);
+        }
+    }
+
+    [Fact]
     public void ForExists_replaces_only_the_TTTT_sheet()
     {
         Stand.Up();
@@ -113,12 +138,14 @@ public class AppServicesTests
             s.GetRow(0).CreateCell(1).SetCellValue("数量");
             s.CreateRow(1).CreateCell(0).SetCellValue("TX001");
             s.GetRow(1).CreateCell(1).SetCellValue(5);
+            s.CreateRow(2).CreateCell(1).SetCellValue(7);
+            s.GetRow(2).CreateCell(2).SetCellValue("no header");
             wb.CreateSheet("second").CreateRow(0).CreateCell(0).SetCellValue("other");
             using (var fs = File.Create(file)) wb.Write(fs);
 
             DataTable dt = AppServices.getexcel(file);
             Assert.Equal(new[] { "款号", "数量" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(new object[] { "TX001", "5" }, dt.Rows.Cast<DataRow>().Single().ItemArray);
+            Assert.Equal(new[] { new object[] { "TX001", "5" }, new object[] { "", "7" } }, dt.Rows.Cast<DataRow>().Select(r => r.ItemArray));
         }
     }
 
@@ -138,6 +165,7 @@ public class AppServicesTests
             .Select(p => (XSSFClientAnchor)p.GetAnchor()).Select(a => new[] { a.Col1, a.Row1, a.Col2, a.Row2 }).ToList();
         Assert.Equal(new[] { new[] { 3, 1, 4, 2 }, new[] { 3, 3, 4, 4 }, new[] { 3, 4, 4, 5 } }, anchors);
         Assert.Equal(3, wb.GetAllPictures().Count);
+        Assert.All(wb.GetAllPictures().Cast<IPictureData>(), p => Assert.Equal(new byte[] { 0xFF, 0xD8 }, p.Data.Take(2)));
         Assert.Equal("TX002", wb.GetSheetAt(0).GetRow(2).GetCell(0).StringCellValue);
     }
 
@@ -151,7 +179,7 @@ public class AppServicesTests
         {
             var wb = new XSSFWorkbook(fs);
             Assert.Equal("图形", wb.GetSheetAt(0).SheetName);
-            Assert.Single(wb.GetAllPictures());
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, ((IPictureData)wb.GetAllPictures().Cast<object>().Single()).Data.Take(2));
         }
     }
 

@@ -119,6 +119,24 @@ public class ReportTests
     }
 
     [Fact]
+    public void Download_with_the_database_down_fails_with_the_connection_error()
+    {
+        using (var f = Shown<W_Spda_Main>())
+        {
+            object good = AppServices.dic["DbConnection"];
+            AppServices.dic["DbConnection"] = "Server=127.0.0.1,1;DataBase=pos; User ID=sa;Pwd=stub;Connect Timeout=5";
+            try
+            {
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => Download(f, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)));
+            }
+            finally
+            {
+                AppServices.dic["DbConnection"] = good;
+            }
+        }
+    }
+
+    [Fact]
     public void PiFa_download_writes_the_wholesale_lines_of_the_range()
     {
         using (var f = Shown<W_PiFa_Main>())

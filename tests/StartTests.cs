@@ -26,7 +26,7 @@ public class StartTests
             f.Show();
             Application.DoEvents();
             Assert.Contains("衣佳服饰有限公司", Stand.Find<StatusStrip>(f, "statusStrip1").Items[0].Text);
-            Assert.EndsWith("http://127.0.0.1:8110", f.Text);
+            Assert.EndsWith("http://127.0.0.1:8111", f.Text);
             Assert.Equal(new[] { "基础信息", "商品信息", "销售业务", "批发业务", "库存业务", "采购业务", "分析报表", "退出" },
                 f.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text));
             Assert.Equal("商品进销存分析(交叉部门)", Menu(f, "商品进销存分析交叉部门ToolStripMenuItem").Text);
@@ -52,7 +52,7 @@ public class StartTests
         Stand.Up();
         using (Stand.Ini("system.ini", "server", "ma6", "nosuch"))
         {
-            var texts = Stand.Modal(() => Assert.ThrowsAny<Exception>(() => new W_Cube_Main()));
+            var texts = Stand.Modal(() => new W_Cube_Main().Dispose());
             Assert.Equal(new[] { "接口返回错误：企业编码不存在：nosuch" }, texts);
         }
         new W_Cube_Main().Dispose();

@@ -24,7 +24,7 @@ namespace pos.Cube
             InitializeComponent();
             tools tls = new tools();
             string sixcode = tls.ReadValue("server", "ma6", "system.ini");
-            string url = "http://org-api.example:8110/api/app/getOrgInfo";
+            string url = "https://org-api.example:8110/api/app/getOrgInfo";
             String postcs = "{\"sixCode\":\"" + sixcode + "\"}";
             String accesstoken = "YOUR_ACCESS_TOKEN";
             String jsonMsg = tls.jqPostDataToUrl(postcs, url, accesstoken);
@@ -32,6 +32,7 @@ namespace pos.Cube
             if (!"200".Equals(jo["code"].ToString()))
             {
                 MessageBox.Show("接口返回错误：" + jo["message"].ToString());
+                return;
             }
             AppServices.dic.Clear();
             string constring = "Server={0};DataBase={1}; User ID={2};Pwd={3};max pool size=512";
@@ -403,8 +404,11 @@ namespace pos.Cube
 
         private void 销售数据ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new W_XiaoShou_Main().ShowDialog();
-            new W_XiaoShou_Main().Activate();
+            using (W_XiaoShou_Main f = new W_XiaoShou_Main())
+            {
+                f.ShowDialog();
+                f.Activate();
+            }
         }
 
 
@@ -485,7 +489,7 @@ namespace pos.Cube
 
             for (int i = 1; i <= dataTable.Rows.Count; i++)
             {
-                Log(string.Format("c:/AAA/{0}.txt", i.ToString()), dataTable.Rows[i - 1][1].ToString() + "," + dataTable.Rows[i - 1][1].ToString());
+                Log(string.Format("c:/AAA/{0}.txt", i.ToString()), dataTable.Rows[i - 1][0].ToString() + "," + dataTable.Rows[i - 1][1].ToString());
 
             }
 

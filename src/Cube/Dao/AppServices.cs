@@ -97,7 +97,7 @@ namespace pos.Cube.Dao
                         }
                     }
 
-                    using (fs = File.OpenWrite(dic["ReportPath"].ToString()+"/" + reportName + ".xlsx"))
+                    using (fs = File.Create(dic["ReportPath"].ToString()+"/" + reportName + ".xlsx"))
                     {
                         workbook.Write(fs);
                         result = true;
@@ -231,7 +231,7 @@ namespace pos.Cube.Dao
                       }
                   }
 
-                  using (fs = File.OpenWrite(dic["ReportPath"].ToString()+"/" + reportName + ".xlsx"))
+                  using (fs = File.Create(dic["ReportPath"].ToString()+"/" + reportName + ".xlsx"))
                   {
                       workbook.Write(fs);
                       result = true;
@@ -340,7 +340,7 @@ namespace pos.Cube.Dao
                   }
               }
 
-              using (fs = File.OpenWrite(dic["ReportPath"].ToString()+"/" + fileName + ".xlsx"))
+              using (fs = File.Create(dic["ReportPath"].ToString()+"/" + fileName + ".xlsx"))
               {
                   workbook.Write(fs);
                   result = true;
@@ -387,47 +387,53 @@ namespace pos.Cube.Dao
             DataTable dt = new DataTable();//创建一个表
             IWorkbook workbook = null;
             FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-
-            if (fileName.IndexOf(".xlsx") > 0)
-                workbook = new XSSFWorkbook(fs);
-            else if (fileName.IndexOf(".xls") > 0)
-                workbook = new HSSFWorkbook(fs);
-
-
-            ISheet sheet = workbook.GetSheetAt(0);//选择第一个sheet
-
-
-            IRow rowname = sheet.GetRow(0);//第0行
-            if (rowname != null)
+            try
             {
-                for (int j = 0; j < rowname.LastCellNum; j++)
-                {//循环列，从0到最后列
-                    string str = rowname.GetCell(j).ToString();//获取单元格里的内容，并把它转换成字符串
 
-                    Console.WriteLine(str);
-                    dt.Columns.Add(str);//把单元格里的内容添加给表的列
-                }
-            }
-            for (int i = 1; i <= sheet.LastRowNum; i++)//循环行，从第2行（从0开始计算）到最后一行
-            {
-                DataRow dr = dt.NewRow();//创建一行
+                if (fileName.IndexOf(".xlsx") > 0)
+                    workbook = new XSSFWorkbook(fs);
+                else if (fileName.IndexOf(".xls") > 0)
+                    workbook = new HSSFWorkbook(fs);
 
 
-                IRow row = sheet.GetRow(i);//获取第i行为row
-                if (row != null)
+                ISheet sheet = workbook.GetSheetAt(0);//选择第一个sheet
+
+
+                IRow rowname = sheet.GetRow(0);//第0行
+                if (rowname != null)
                 {
-                    for (int j = 0; j < row.LastCellNum; j++)
-                    {//从第0格到最后一格
-                        string str = row.GetCell(j).ToString();//获取单元格里的内容，并把它转换成字符串
+                    for (int j = 0; j < rowname.LastCellNum; j++)
+                    {//循环列，从0到最后列
+                        string str = Convert.ToString(rowname.GetCell(j));//获取单元格里的内容，并把它转换成字符串
+
                         Console.WriteLine(str);
-                        dr[j] = str;//循环时将j赋给单元格，单元格类型为字符串
+                        dt.Columns.Add(str);//把单元格里的内容添加给表的列
                     }
                 }
-                dt.Rows.Add(dr);//将赋好值的sheet表单添加给以创建的表
+                for (int i = 1; i <= sheet.LastRowNum; i++)//循环行，从第2行（从0开始计算）到最后一行
+                {
+                    DataRow dr = dt.NewRow();//创建一行
+
+
+                    IRow row = sheet.GetRow(i);//获取第i行为row
+                    if (row != null)
+                    {
+                        for (int j = 0; j < row.LastCellNum && j < dt.Columns.Count; j++)
+                        {//从第0格到最后一格，不超过表头的列数
+                            string str = Convert.ToString(row.GetCell(j));//获取单元格里的内容，并把它转换成字符串
+                            Console.WriteLine(str);
+                            dr[j] = str;//循环时将j赋给单元格，单元格类型为字符串
+                        }
+                    }
+                    dt.Rows.Add(dr);//将赋好值的sheet表单添加给以创建的表
+                }
+                Console.ReadLine();
+                return dt;
             }
-            Console.ReadLine();
-            fs.Close();
-            return dt;
+            finally
+            {
+                fs.Close();
+            }
 
         }
 
@@ -582,6 +588,7 @@ namespace pos.Cube.Dao
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -639,6 +646,7 @@ namespace pos.Cube.Dao
             catch (Exception e)
             {
                 Console.Write(e);
+                return "N";
             }
             return "Y";
         }
@@ -653,7 +661,7 @@ namespace pos.Cube.Dao
             ImageFormat format = image.RawFormat;
             using (MemoryStream ms = new MemoryStream())
             {
-                image.Save(ms, ImageFormat.Bmp);
+                image.Save(ms, ImageFormat.Jpeg);
                 byte[] buffer = new byte[ms.Length];
                 //Image.Save()会改变MemoryStream的Position，需要重新Seek到Begin  
                 ms.Seek(0, SeekOrigin.Begin);
