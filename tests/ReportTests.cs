@@ -124,7 +124,7 @@ public class ReportTests
         using (var f = Shown<W_Spda_Main>())
         {
             object good = AppServices.dic["DbConnection"];
-            AppServices.dic["DbConnection"] = "Server=127.0.0.1,1;DataBase=pos; User ID=sa;Pwd=stub;Connect Timeout=5";
+            AppServices.dic["DbConnection"] = "Server=127.0.0.1,1;DataBase=pos; User ID=sa;Pwd=stub;Connect Timeout=2";
             try
             {
                 Assert.Throws<System.Data.SqlClient.SqlException>(() => Download(f, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)));
