@@ -28,6 +28,13 @@ public class PrintTests
         return Encoding.GetEncoding("GB2312").GetString(bytes);
     }
 
+    /// <summary>Receipt S2026121001 on 80 mm paper, printed by the named esc_print method.</summary>
+    static string Receipt(string variant)
+    {
+        var method = typeof(esc_print).GetMethod(variant);
+        return Text(Print((p, name) => method.Invoke(p, new object[] { name, "80", Ser, "demo01", "S2026121001", "token", "1.0", "" })));
+    }
+
     [Fact]
     public void Day_end_slip_sums_the_tills_sales_and_payments()
     {
@@ -48,8 +55,7 @@ public class PrintTests
     [InlineData("printTest_ls_5_s")]
     public void Receipt_shows_the_documents_products_totals_and_payments(string variant)
     {
-        var method = typeof(esc_print).GetMethod(variant);
-        string text = Text(Print((p, name) => method.Invoke(p, new object[] { name, "80", Ser, "demo01", "S2026121001", "token", "1.0", "" })));
+        string text = Receipt(variant);
         foreach (string s in new[] { "衣佳服饰\r\n", "销售小票", "交易号:  S2026121001", "店铺:    旗舰店", "TX002/", "条纹", "NZ001/",
                                      "直筒", "720.55", "会员卡:￥500.00", "微信:￥220.55", "会员:李娜[8800002]", "谢谢惠顾，欢迎再次光临！" })
             Assert.Contains(s, text);
@@ -58,12 +64,11 @@ public class PrintTests
     [Fact]
     public void Product_column_is_as_wide_as_its_header()
     {
-        string text = Text(Print((p, name) => p.printTest_ls_2_s(name, "80", Ser, "demo01", "S2026121001", "token", "1.0", "")));
+        string text = Receipt("printTest_ls_2_s");
         Assert.Contains("白色/标准/M" + new string(' ', 10) + "1  129.00", text);
         foreach (string variant in new[] { "printTest_ls_3_s", "printTest_ls_5_s" })
         {
-            var method = typeof(esc_print).GetMethod(variant);
-            text = Text(Print((p, name) => method.Invoke(p, new object[] { name, "80", Ser, "demo01", "S2026121001", "token", "1.0", "" })));
+            text = Receipt(variant);
             Assert.Contains("TX002/条纹短", text);
             Assert.DoesNotContain("条纹短袖T恤/件", text);
         }
