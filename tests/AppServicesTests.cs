@@ -72,7 +72,7 @@ public class AppServicesTests
                 new CreateExcel(Table("c", new object[] { "NZ001", 1, 299m }, new object[] { "TX002", 3, 387m }), "库存"),
             }
         };
-        Assert.True(AppServices.DataTableToExcelBath(ceb, "批量"));
+        Assert.True(AppServices.DataTableToExcelBatch(ceb, "批量"));
         var wb = Open("批量.xlsx");
         Assert.Equal(new[] { "销售", "库存" }, Enumerable.Range(0, wb.NumberOfSheets).Select(wb.GetSheetName));
         Assert.Equal(198.5, wb.GetSheet("销售").GetRow(1).GetCell(2).NumericCellValue);
@@ -91,7 +91,7 @@ public class AppServicesTests
         {
             dt => AppServices.DataTableToExcel(dt, "覆盖"),
             dt => AppServices.DataTableToExcelAndImage(dt, "覆盖", 5),
-            dt => AppServices.DataTableToExcelBath(new CreateExcelBatch { li = new List<CreateExcel> { new CreateExcel(dt, "t") } }, "覆盖"),
+            dt => AppServices.DataTableToExcelBatch(new CreateExcelBatch { li = new List<CreateExcel> { new CreateExcel(dt, "t") } }, "覆盖"),
         };
         foreach (var write in writers)
         {

@@ -210,8 +210,6 @@ namespace pos.Cube.Dao
                               //1、基本数据载入
                               Image pic = Image.FromStream(new MemoryStream(new WebClient().DownloadData(dt.Rows[l]["图片"].ToString())));
                               byte[] bytes = ImageToBytes(pic);
-                              int width = pic.Width;
-                              int height = pic.Height;
                               int pictureIdx = workbook.AddPicture(bytes, PictureType.JPEG);
 
 
@@ -222,7 +220,7 @@ namespace pos.Cube.Dao
                               XSSFClientAnchor anchor = new XSSFClientAnchor(0, 0, 0, 0, imgSetExcelColumnNo - 1, l + 1, imgSetExcelColumnNo, l + 2);
 
 
-                              XSSFPicture pict = (XSSFPicture)patriarch.CreatePicture(anchor, pictureIdx);
+                              patriarch.CreatePicture(anchor, pictureIdx);
                           }
                           catch (Exception)
                           {
@@ -265,7 +263,7 @@ namespace pos.Cube.Dao
         /// <param name="ceb"></param>
         /// <param name="fileName"></param>
         /// <returns></returns>
-      public static bool DataTableToExcelBath(CreateExcelBatch ceb, string fileName)
+      public static bool DataTableToExcelBatch(CreateExcelBatch ceb, string fileName)
       {
           bool result = false;
           IWorkbook workbook = null;
@@ -604,25 +602,25 @@ namespace pos.Cube.Dao
         public static string GetExcelImg()
         {
             //创建工作簿和sheet  
-            XSSFWorkbook hssfworkbook = new XSSFWorkbook();
-            ICellStyle style = hssfworkbook.CreateCellStyle();
-            IFont font4 = hssfworkbook.CreateFont();
+            XSSFWorkbook workbook = new XSSFWorkbook();
+            ICellStyle style = workbook.CreateCellStyle();
+            IFont font4 = workbook.CreateFont();
             font4.FontName = "宋体";
             font4.FontHeightInPoints = 11;
             font4.Boldweight = 700;
             style.SetFont(font4);
 
-            ISheet sheet1 = hssfworkbook.CreateSheet("图形");
+            ISheet sheet1 = workbook.CreateSheet("图形");
             //1、基本数据载入
             Image pic = Image.FromStream(WebRequest.Create("http://aliyun_id_photo_bucket.oss.aliyuncs.com/account-console-aliyun-com/sample_user_example0000000000000.jpeg").GetResponse().GetResponseStream());
             byte[] bytes = ImageToBytes(pic);
             int width = pic.Width;
             int height = pic.Height;
-            int pictureIdx = hssfworkbook.AddPicture(bytes, PictureType.JPEG);
+            int pictureIdx = workbook.AddPicture(bytes, PictureType.JPEG);
             //2、创建基层容器  
             XSSFDrawing patriarch = (XSSFDrawing)sheet1.CreateDrawingPatriarch();
             XSSFClientAnchor anchor = new XSSFClientAnchor(0, 0, 0, 0, 0, 3, 1, 4);
-            XSSFPicture pict = (XSSFPicture)patriarch.CreatePicture(anchor, pictureIdx);
+            patriarch.CreatePicture(anchor, pictureIdx);
 
             Decimal a = Math.Round((Decimal)height / 8, 2);
             Decimal b = Math.Round((a * 9 / 10), 2);
@@ -639,7 +637,7 @@ namespace pos.Cube.Dao
             {
                 using (FileStream fs = new FileStream(Path.Combine("C:\\", "imgdemo1.xlsx"), FileMode.Create))
                 {
-                    hssfworkbook.Write(fs);
+                    workbook.Write(fs);
                     fs.Close();
                 }
             }
@@ -658,7 +656,6 @@ namespace pos.Cube.Dao
         /// 
         public static byte[] ImageToBytes(Image image)
         {
-            ImageFormat format = image.RawFormat;
             using (MemoryStream ms = new MemoryStream())
             {
                 image.Save(ms, ImageFormat.Jpeg);
