@@ -41,7 +41,7 @@ namespace pos
                 byte[] s = ascii.GetBytes(str);
                 for (int i = 0; i < s.Length; i++)
                 {
-                    if ((int)s[i] == 63)
+                    if (s[i] == 63)
                     {
                         tempLen += 2;
                     }
@@ -79,13 +79,13 @@ namespace pos
                 }
 
 
-                byte[] plisfd = new byte[s_len];
+                byte[] cutBytes = new byte[s_len];
 
                 for (int i = 0; i < s_len; i++)
                 {
-                    plisfd[i] = StrSource[i];
+                    cutBytes[i] = StrSource[i];
                 }
-                t = System.Text.Encoding.Default.GetString(plisfd);
+                t = System.Text.Encoding.Default.GetString(cutBytes);
             }
             else
             {
@@ -134,133 +134,133 @@ namespace pos
                      //券类			
                  //积分分						
                  //会员卡类		
-                 List<string> staUsers = new List<string>();
-                List<string> staUserNames = new List<string>();
+                 List<string> payAmounts = new List<string>();
+                List<string> payNames = new List<string>();
 
 
                 if (((jsonObject["body"])["xyk"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["xyk"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["xykmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["xyk"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["xykmc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["ng"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["ng"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["ngmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["ng"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["ngmc"]).ToString()); // 属性2
                 }
 
                     if (((jsonObject["body"])["ngq"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["ngq"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["ngqmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["ngq"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["ngqmc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["xj"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["xj"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["xjmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["xj"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["xjmc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["hyk"]).ToString() != "0.00")
                     {
-                    staUsers.Add(((jsonObject["body"])["hyk"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["hykmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["hyk"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["hykmc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["wx"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["wx"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["wxmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["wx"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["wxmc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["ali"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["ali"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["alimc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["ali"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["alimc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["yhe"]).ToString() != "0.00")
                     {
-                    staUsers.Add(((jsonObject["body"])["yhe"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["yhemc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["yhe"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["yhemc"]).ToString()); // 属性2
                 }
 
                     if (((jsonObject["body"])["jdj"]).ToString() != "0.00")
                     {
-                        staUsers.Add((jsonObject["body"])["jdj"].ToString()); // 属性1
-                        staUserNames.Add("结定金"); // 属性2
+                        payAmounts.Add((jsonObject["body"])["jdj"].ToString()); // 属性1
+                        payNames.Add("结定金"); // 属性2
                     }
                 if (((jsonObject["body"])["dj"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["dj"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["djmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["dj"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["djmc"]).ToString()); // 属性2
                 }
 
                             if (((jsonObject["body"])["gwq"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["gwq"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["gwqmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["gwq"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["gwqmc"]).ToString()); // 属性2
                 }
 
                      if (((jsonObject["body"])["jfje"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["jfje"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["jfjemc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["jfje"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["jfjemc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["cz"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["cz"]).ToString()); // 属性1
-                    staUserNames.Add("会员充值"); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["cz"]).ToString()); // 属性1
+                    payNames.Add("会员充值"); // 属性2
                 }
 
                 if (((jsonObject["body"])["czssxj"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["czssxj"]).ToString()); // 属性1
-                    staUserNames.Add("会员实充"); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["czssxj"]).ToString()); // 属性1
+                    payNames.Add("会员实充"); // 属性2
                 }
 
                 if (((jsonObject["body"])["zkje"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["zkje"]).ToString()); // 属性1
-                    staUserNames.Add("折扣额"); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["zkje"]).ToString()); // 属性1
+                    payNames.Add("折扣额"); // 属性2
                 }
 
 
                 if (((jsonObject["body"])["zdyzf"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["zdyzf"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["zdyzfmc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["zdyzf"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["zdyzfmc"]).ToString()); // 属性2
                 }
                 if (((jsonObject["body"])["zdyzf1"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["zdyzf1"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["zdyzf1mc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["zdyzf1"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["zdyzf1mc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["zdyzf2"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["zdyzf2"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["zdyzf2mc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["zdyzf2"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["zdyzf2mc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["zdyzf3"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["zdyzf3"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["zdyzf3mc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["zdyzf3"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["zdyzf3mc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["zdyzf4"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["zdyzf4"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["zdyzf4mc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["zdyzf4"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["zdyzf4mc"]).ToString()); // 属性2
                 }
 
                 if (((jsonObject["body"])["zdyzf5"]).ToString() != "0.00")
                 {
-                    staUsers.Add(((jsonObject["body"])["zdyzf5"]).ToString()); // 属性1
-                    staUserNames.Add(((jsonObject["body"])["zdyzf5mc"]).ToString()); // 属性2
+                    payAmounts.Add(((jsonObject["body"])["zdyzf5"]).ToString()); // 属性1
+                    payNames.Add(((jsonObject["body"])["zdyzf5mc"]).ToString()); // 属性2
                 }
 
 
@@ -308,29 +308,29 @@ namespace pos
             if (size == "58")
             {
                
-                for (int i = 0; i < staUsers.Count - 1; i += 2)
+                for (int i = 0; i < payAmounts.Count - 1; i += 2)
                     {
-                        temp = temp + staUserNames[i] + ":" + staUsers[i] + repeat(' ', 16 - gblen(staUserNames[i]) - gblen(staUsers[i]) - 1) + staUserNames[i + 1] + ":" + staUsers[i + 1] + "\r\n";
+                        temp = temp + payNames[i] + ":" + payAmounts[i] + repeat(' ', 16 - gblen(payNames[i]) - gblen(payAmounts[i]) - 1) + payNames[i + 1] + ":" + payAmounts[i + 1] + "\r\n";
                         temp += "\r\n";
                          }
 
-                    if (staUsers.Count % 2 == 1)
+                    if (payAmounts.Count % 2 == 1)
                     {
-                        temp = temp + staUserNames[staUsers.Count - 1] + ":" + staUsers[staUsers.Count - 1] + "\r\n"; 
+                        temp = temp + payNames[payAmounts.Count - 1] + ":" + payAmounts[payAmounts.Count - 1] + "\r\n"; 
 
                     }
                 }
             else
             {
-                for (int i = 0; i < staUsers.Count - 1; i += 2)
+                for (int i = 0; i < payAmounts.Count - 1; i += 2)
                 {
-                    temp = temp + staUserNames[i] + ":" + staUsers[i] + repeat(' ', 24 - gblen(staUserNames[i]) - gblen(staUsers[i]) - 1) + staUserNames[i + 1] + ":" + staUsers[i + 1] + "\r\n";
+                    temp = temp + payNames[i] + ":" + payAmounts[i] + repeat(' ', 24 - gblen(payNames[i]) - gblen(payAmounts[i]) - 1) + payNames[i + 1] + ":" + payAmounts[i + 1] + "\r\n";
                     temp += "\r\n";
                 }
 
-                if (staUsers.Count % 2 == 1)
+                if (payAmounts.Count % 2 == 1)
                 {
-                    temp = temp + staUserNames[staUsers.Count - 1] + ":" + staUsers[staUsers.Count - 1] + "\r\n";
+                    temp = temp + payNames[payAmounts.Count - 1] + ":" + payAmounts[payAmounts.Count - 1] + "\r\n";
 
                 }
              }
@@ -431,8 +431,8 @@ namespace pos
                        
 
                         //回款类			
-                        List<string> staUsers = new List<string>();
-                        List<string> staUserNames = new List<string>();
+                        List<string> payNames = new List<string>();
+                        List<string> payAmounts = new List<string>();
 
                         string sklb = ((jsonObject["body"])["sklb"]).ToString();
                         JArray sklb2 = (JArray)JsonConvert.DeserializeObject(sklb);
@@ -444,8 +444,8 @@ namespace pos
                         {
                             if ((sklb2[j])["val"].ToString()!="0.00")
                             {
-                                staUsers.Add((sklb2[j])["mc"].ToString()); // 属性1
-                                staUserNames.Add((sklb2[j])["val"].ToString()); // 属性2
+                                payNames.Add((sklb2[j])["mc"].ToString()); // 属性1
+                                payAmounts.Add((sklb2[j])["val"].ToString()); // 属性2
                                 
                             }
                         
@@ -453,8 +453,8 @@ namespace pos
 
 
 
-                    sklx = staUsers.ToArray();
-                    sklje = staUserNames.ToArray();
+                    sklx = payNames.ToArray();
+                    sklje = payAmounts.ToArray();
 
 
                     string yhje = ((jsonObject["body"])["yhje"]).ToString();
@@ -556,14 +556,14 @@ namespace pos
                         temp = "";
                        
                         string jldw = "";
-                        string spkm2 = "";
-                        string dzage = "";
+                        string khsl = "";
+                        string khje = "";
                         if (chk("jldw") > 0) jldw = "/" + (sdkx[j])["jldw"].ToString();
                        
-                         if (chk("khsl") > 0) spkm2 = "  " + (sdkx[j])["khsl"].ToString() + (sdkx[j])["jldw"].ToString();
+                         if (chk("khsl") > 0) khsl = "  " + (sdkx[j])["khsl"].ToString() + (sdkx[j])["jldw"].ToString();
                         
-                        if (chk("khje") > 0) dzage = "￥" + (sdkx[j])["khje"].ToString();
-                        temp = (sdkx[j])["spkh"].ToString() + "/" + (sdkx[j])["spkm"].ToString() + jldw + spkm2 + dzage;
+                        if (chk("khje") > 0) khje = "￥" + (sdkx[j])["khje"].ToString();
+                        temp = (sdkx[j])["spkh"].ToString() + "/" + (sdkx[j])["spkm"].ToString() + jldw + khsl + khje;
                         str.Add(gb.Esc_SetBlod(printname));
                         str.Add(gb.Esc_PrintString(printname, temp + "\r\n"));
                         str.Add(gb.Esc_SetunBlod(printname));
@@ -940,8 +940,8 @@ namespace pos
                     string zsl = ((jsonObject["body"])["zsl"]).ToString();
 
                     //回款类			
-                    List<string> staUsers = new List<string>();
-                        List<string> staUserNames = new List<string>();
+                    List<string> payNames = new List<string>();
+                        List<string> payAmounts = new List<string>();
 
                         string sklb = ((jsonObject["body"])["sklb"]).ToString();
                        JArray sklb2 = (JArray)JsonConvert.DeserializeObject(sklb);
@@ -953,8 +953,8 @@ namespace pos
                         {
                             if ((sklb2[j])["val"].ToString() != "0.00")
                             {
-                                staUsers.Add((sklb2[j])["mc"].ToString()); // 属性1
-                                staUserNames.Add((sklb2[j])["val"].ToString()); // 属性2
+                                payNames.Add((sklb2[j])["mc"].ToString()); // 属性1
+                                payAmounts.Add((sklb2[j])["val"].ToString()); // 属性2
 
                             }
 
@@ -962,8 +962,8 @@ namespace pos
 
 
 
-                    sklx = staUsers.ToArray();
-                        sklje = staUserNames.ToArray();
+                    sklx = payNames.ToArray();
+                        sklje = payAmounts.ToArray();
 
 
                 string yhje = ((jsonObject["body"])["yhje"]).ToString();
@@ -1428,8 +1428,8 @@ namespace pos
                      string  zl = ((jsonObject["body"])["zl"]).ToString();
 
                     //回款类			
-                    List<string> staUsers = new List<string>();
-                    List<string> staUserNames = new List<string>();
+                    List<string> payNames = new List<string>();
+                    List<string> payAmounts = new List<string>();
 
                     string sklb = ((jsonObject["body"])["sklb"]).ToString();
                     JArray sklb2 = (JArray)JsonConvert.DeserializeObject(sklb);
@@ -1441,8 +1441,8 @@ namespace pos
                     {               
                         if ((sklb2[j])["val"].ToString() != "0.00")
                         {
-                            staUsers.Add((sklb2[j])["mc"].ToString()); // 属性1
-                            staUserNames.Add((sklb2[j])["val"].ToString()); // 属性2
+                            payNames.Add((sklb2[j])["mc"].ToString()); // 属性1
+                            payAmounts.Add((sklb2[j])["val"].ToString()); // 属性2
 
                         }
 
@@ -1450,8 +1450,8 @@ namespace pos
 
 
 
-                    sklx = staUsers.ToArray();
-                    sklje = staUserNames.ToArray();
+                    sklx = payNames.ToArray();
+                    sklje = payAmounts.ToArray();
 
 
                     string yhje = ((jsonObject["body"])["yhje"]).ToString();
@@ -1919,8 +1919,8 @@ namespace pos
                     string zsl = ((jsonObject["body"])["zsl"]).ToString();
 
                     //回款类			
-                    List<string> staUsers = new List<string>();
-                    List<string> staUserNames = new List<string>();
+                    List<string> payNames = new List<string>();
+                    List<string> payAmounts = new List<string>();
 
                     string sklb = ((jsonObject["body"])["sklb"]).ToString();
                     JArray sklb2 = (JArray)JsonConvert.DeserializeObject(sklb);
@@ -1932,8 +1932,8 @@ namespace pos
                     {
                         if ((sklb2[j])["val"].ToString() != "0.00")
                         {
-                            staUsers.Add((sklb2[j])["mc"].ToString()); // 属性1
-                            staUserNames.Add((sklb2[j])["val"].ToString()); // 属性2
+                            payNames.Add((sklb2[j])["mc"].ToString()); // 属性1
+                            payAmounts.Add((sklb2[j])["val"].ToString()); // 属性2
 
                         }
 
@@ -1941,8 +1941,8 @@ namespace pos
 
 
 
-                    sklx = staUsers.ToArray();
-                    sklje = staUserNames.ToArray();
+                    sklx = payNames.ToArray();
+                    sklje = payAmounts.ToArray();
 
 
                     string yhje = ((jsonObject["body"])["yhje"]).ToString();
