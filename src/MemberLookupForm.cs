@@ -117,13 +117,13 @@ namespace pos
                             // member number or name.
                             string s = "{\"sixCode\":\""+ma6+"\",\"token\":\""+token+"\" ,\"method\":\"QueryHy\",\"kh\":\"" + kh + "\",\"bmbh\":\"" + bmbh + "\",\"ygbh\":\""+g_ccy_dm+"\"}";
                             string result = tool.wfPostDataToUrl(s, url);
-                            JObject imfor = (JObject)JsonConvert.DeserializeObject(result);
+                            JObject info = (JObject)JsonConvert.DeserializeObject(result);
                             // Only a "Y" code replaces the grid. On any other code the previous
                             // results stay in place.
-                            if (imfor["code"].ToString() == "Y")
+                            if (info["code"].ToString() == "Y")
                             {
-                                DataTable aaa = JsonConvert.DeserializeObject<DataTable>(JsonConvert.SerializeObject(imfor["body"]));
-                                dataGridView1.DataSource = aaa;
+                                DataTable hyTable = JsonConvert.DeserializeObject<DataTable>(JsonConvert.SerializeObject(info["body"]));
+                                dataGridView1.DataSource = hyTable;
                                 CurrencyManager currencyManager1 = (CurrencyManager)BindingContext[dataGridView1.DataSource];
                                 currencyManager1.SuspendBinding();
                                 dataGridView1.Rows[0].Selected = true;

@@ -28,14 +28,14 @@ namespace pos
                     string ma6 = tool.ReadValue("server", "ma6", "system.ini");
                     string url = ser + "/Pos/PosMain";
                     string s = "{\"sixCode\":\"" + ma6 + "\",\"token\":\"" + PublicValue.g_token + "\" ,\"method\":\"CheckHyMm\",\"hyh\":\"" + PublicValue.gg_hyh + "\",\"mm\":\"" + textBox1.Text + "\",\"bmbh\":\"" + PublicValue.g_bmbh + "\",\"ygbh\":\"" + PublicValue.g_ccy_dm + "\"}";
-                    JObject imfor = (JObject)JsonConvert.DeserializeObject(tool.wfPostDataToUrl(s, url));
-                    if (imfor["code"].ToString() == "Y")
+                    JObject info = (JObject)JsonConvert.DeserializeObject(tool.wfPostDataToUrl(s, url));
+                    if (info["code"].ToString() == "Y")
                     {
                         DialogResult = DialogResult.OK;
                     }
                     else
                     {
-                        MessageBox.Show(imfor["message"].ToString());
+                        MessageBox.Show(info["message"].ToString());
                         textBox1.Text = "";
                         textBox1.Focus();
                     }
