@@ -149,12 +149,12 @@ namespace pos
                                         // g_hy is written before any password check, so it can
                                         // hold this member even when the form does not close with
                                         // OK.
-                                        PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[0].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[0].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[0].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[0].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[0].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[0].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[0].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[0].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[0].Cells["xj"].Value.ToString() }.ToString(Formatting.None);
+                                        PublicValue.g_hy = HyJson(0);
                                         DialogResult = DialogResult.OK;
                                     }
                                     else
                                     {
-                                        PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[0].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[0].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[0].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[0].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[0].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[0].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[0].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[0].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[0].Cells["xj"].Value.ToString() }.ToString(Formatting.None);
+                                        PublicValue.g_hy = HyJson(0);
 
                                         PublicValue.gg_hyh = dataGridView1.Rows[0].Cells["hyh"].Value.ToString();
                                         // With an empty member number no password dialog is shown
@@ -180,11 +180,11 @@ namespace pos
                                 textBox1.Text = dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString();
                                 if (dataGridView1.Rows[rowIndex].Cells["klx"].Value.ToString() == "1")
                                 {
-                                    PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[rowIndex].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[rowIndex].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[rowIndex].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[rowIndex].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[rowIndex].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[rowIndex].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[rowIndex].Cells["xj"].Value.ToString() }.ToString(Formatting.None);  DialogResult = DialogResult.OK;
+                                    PublicValue.g_hy = HyJson(rowIndex);  DialogResult = DialogResult.OK;
                                 }
                                 else
                                 {
-                                    PublicValue.g_hy = new JObject { ["hykh"] = dataGridView1.Rows[rowIndex].Cells["kh"].Value.ToString(), ["hyh"] = dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString(), ["ye"] = dataGridView1.Rows[rowIndex].Cells["dqye"].Value.ToString(), ["hymc"] = dataGridView1.Rows[rowIndex].Cells["xm"].Value.ToString(), ["hyzk"] = dataGridView1.Rows[rowIndex].Cells["hyzk"].Value.ToString(), ["zkfs"] = dataGridView1.Rows[rowIndex].Cells["zkfs"].Value.ToString(), ["zszkl"] = dataGridView1.Rows[rowIndex].Cells["zszkl"].Value.ToString(), ["dqjf"] = dataGridView1.Rows[rowIndex].Cells["dqjf"].Value.ToString(), ["xj"] = dataGridView1.Rows[rowIndex].Cells["xj"].Value.ToString() }.ToString(Formatting.None);
+                                    PublicValue.g_hy = HyJson(rowIndex);
 
                                     PublicValue.gg_hyh = dataGridView1.Rows[rowIndex].Cells["hyh"].Value.ToString();
                                     if (PublicValue.gg_hyh != "")
@@ -216,6 +216,15 @@ namespace pos
         {
             rowIndex = e.RowIndex;
             textBox1.Focus();
+        }
+
+        /// <summary>
+        /// The member on grid row i, as the JSON that the sale reads from PublicValue.g_hy.
+        /// </summary>
+        string HyJson(int i)
+        {
+            DataGridViewCellCollection c = dataGridView1.Rows[i].Cells;
+            return new JObject { ["hykh"] = c["kh"].Value.ToString(), ["hyh"] = c["hyh"].Value.ToString(), ["ye"] = c["dqye"].Value.ToString(), ["hymc"] = c["xm"].Value.ToString(), ["hyzk"] = c["hyzk"].Value.ToString(), ["zkfs"] = c["zkfs"].Value.ToString(), ["zszkl"] = c["zszkl"].Value.ToString(), ["dqjf"] = c["dqjf"].Value.ToString(), ["xj"] = c["xj"].Value.ToString() }.ToString(Formatting.None);
         }
 
         private void textBox1_KeyPress_1(object sender, KeyPressEventArgs e)
